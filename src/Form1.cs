@@ -1737,6 +1737,7 @@ namespace Dups_Sharp
 
 		private void infoToolStripMenuItem_Click( object sender, EventArgs e )
 		{
+			MessageBox.Show( "Dups Sharp " + m_sRelease, "Info" );
 		}
 
 		/// <summary>
@@ -2634,6 +2635,7 @@ namespace Dups_Sharp
 
 		private void saveSettingsOnExit()
 		{
+			Dups_Sharp.Properties.Settings.Default.Save();
 		}
 
 		/// <summary>
@@ -3114,6 +3116,7 @@ namespace Dups_Sharp
 			this.tsmi_Help_Info.Name = "tsmi_Help_Info";
 			this.tsmi_Help_Info.Size = new System.Drawing.Size(230, 22);
 			this.tsmi_Help_Info.Text = "Inf&o...";
+			this.tsmi_Help_Info.Click += new System.EventHandler(this.infoToolStripMenuItem_Click);
 			// 
 			// btn_RemoveDir1
 			// 

@@ -8,7 +8,7 @@ namespace Dups_Sharp
     /// <summary>
     /// Klasse für alle Dateien
     /// </summary>
-    public class MyFile : IComparable
+    public partial class MyFile : IComparable
     {
         #region Variablendeklaration
 
@@ -163,9 +163,9 @@ namespace Dups_Sharp
             m_sFileNameFull = sFileNameFull;
             m_iFileSize = iFileSize;
             m_iContentPosEnd = iFileSize;
-            // Content positions start at 1 and end at the file size, so the hashed and compared
-            // range begins after the first byte.
-            m_iContentPosStart = 1;
+            // Content positions start at 0 and end at the file size, so the hashed and compared
+            // range is the whole file.
+            m_iContentPosStart = 0;
             m_iContentSize = iFileSize;
             m_dtFileDateModified = dtFileDateModified;
             // This runs in the constructor, so creating an object already queries and writes the
@@ -193,7 +193,7 @@ namespace Dups_Sharp
             m_sFileNameFull = sFileNameFull;
             m_iFileSize = iFileSize;
             m_iContentPosEnd = iFileSize;
-            m_iContentPosStart = 1;
+            m_iContentPosStart = 0;
             m_iContentSize = iFileSize;
             m_dtFileDateCreated = dtFileDateCreated;
             m_dtFileDateModified = dtFileDateModified;
@@ -263,7 +263,7 @@ namespace Dups_Sharp
         /// ermittelt den End-Wert
         /// </summary>
         /// <returns></returns>
-        public long computeContentPosEnd()
+        public virtual long computeContentPosEnd()
         {
             long iContentPosEnd;
 
@@ -278,12 +278,12 @@ namespace Dups_Sharp
         /// ermittelt den Start-Wert
         /// </summary>
         /// <returns></returns>
-        public long computeContentPosStart()
+        public virtual long computeContentPosStart()
         {
             long iContentPosStart;
 
-            // The start position is 1, the same value the constructors assign.
-            iContentPosStart = 1;
+            // The start position is 0, the same value the constructors assign.
+            iContentPosStart = 0;
 
             return iContentPosStart;
         }
@@ -348,8 +348,8 @@ namespace Dups_Sharp
 
                     // -1 marks an unset position, so the file-size defaults apply only when
                     // ContentPosStart or ContentPosEnd is still -1. Example: file size 100 with
-                    // start 1 and end 100 gives 99 bytes to hash.
-                    long startOffset = 1;
+                    // start 0 and end 100 gives 100 bytes to hash.
+                    long startOffset = 0;
                     long endOffset = this.m_iFileSize;
                     if (this.m_iContentPosStart > -1)
                         startOffset = this.m_iContentPosStart;
@@ -467,7 +467,7 @@ namespace Dups_Sharp
                     iBytesToCompare = m_iContentSize - 1;
 
                 // Both streams are positioned at their ContentPosStart, which the full-data
-                // constructors set to 1. Reading therefore starts at byte offset 1, not 0.
+                // constructors set to 0.
                 myFile1.Seek(iFile1Seek, SeekOrigin.Begin);
                 myFile2.Seek(iFile2Seek, SeekOrigin.Begin);
 
