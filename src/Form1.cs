@@ -1633,49 +1633,50 @@ namespace Dups_Sharp
 					{
 						// The unit suffix is matched case-insensitively and removed. A value
 						// without KB, MB or GB is taken as bytes. Example: "/MINSIZE:5kb" sets 5
-						// KB.
+						// KB. The number goes to Value after the unit is set, so that ValueChanged
+						// updates the limit.
 						if ( sCurValue.ToUpper().Contains( "GB" ))
 						{
-							nud_FileSizeMin.Text = sCurValue.ToUpper().Replace( "GB", "" );
 							cmb_FileSizeMinUnits.Text = "GB";
+							nud_FileSizeMin.Value = Convert.ToDecimal( sCurValue.ToUpper().Replace( "GB", "" ) );
 						}
 						else if ( sCurValue.ToUpper().Contains( "MB" ))
 						{
-							nud_FileSizeMin.Text = sCurValue.ToUpper().Replace( "MB", "" );
 							cmb_FileSizeMinUnits.Text = "MB";
+							nud_FileSizeMin.Value = Convert.ToDecimal( sCurValue.ToUpper().Replace( "MB", "" ) );
 						}
 						else if ( sCurValue.ToUpper().Contains( "KB" ))
 						{
-							nud_FileSizeMin.Text = sCurValue.ToUpper().Replace( "KB", "" );
 							cmb_FileSizeMinUnits.Text = "KB";
+							nud_FileSizeMin.Value = Convert.ToDecimal( sCurValue.ToUpper().Replace( "KB", "" ) );
 						}
 						else
 						{
-							nud_FileSizeMin.Text = sCurValue;
 							cmb_FileSizeMinUnits.Text = "Bytes";
+							nud_FileSizeMin.Value = Convert.ToDecimal( sCurValue.ToUpper().Replace( "BYTES", "" ) );
 						}
 					}
 					else if ( sCurArg == "MAXSIZE" )
 					{
 						if ( sCurValue.ToUpper().Contains( "GB" ))
 						{
-							nud_FileSizeMax.Text = sCurValue.ToUpper().Replace( "GB", "" );
 							cmb_FileSizeMaxUnits.Text = "GB";
+							nud_FileSizeMax.Value = Convert.ToDecimal( sCurValue.ToUpper().Replace( "GB", "" ) );
 						}
 						else if ( sCurValue.ToUpper().Contains( "MB" ))
 						{
-							nud_FileSizeMax.Text = sCurValue.ToUpper().Replace( "MB", "" );
 							cmb_FileSizeMaxUnits.Text = "MB";
+							nud_FileSizeMax.Value = Convert.ToDecimal( sCurValue.ToUpper().Replace( "MB", "" ) );
 						}
 						else if ( sCurValue.ToUpper().Contains( "KB" ))
 						{
-							nud_FileSizeMax.Text = sCurValue.ToUpper().Replace( "KB", "" );
 							cmb_FileSizeMaxUnits.Text = "KB";
+							nud_FileSizeMax.Value = Convert.ToDecimal( sCurValue.ToUpper().Replace( "KB", "" ) );
 						}
 						else
 						{
-							nud_FileSizeMax.Text = sCurValue;
 							cmb_FileSizeMaxUnits.Text = "Bytes";
+							nud_FileSizeMax.Value = Convert.ToDecimal( sCurValue.ToUpper().Replace( "BYTES", "" ) );
 						}
 					}
 					else if ( sCurArg == "EXTS" )

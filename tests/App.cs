@@ -192,3 +192,88 @@ namespace Dups_Sharp.Tests
         }
     }
 }
+
+namespace Dups_Sharp.Tests
+{
+    /// <summary>
+    /// The built program, started as a user starts it, in a folder of its own.
+    /// </summary>
+    public sealed class Program : IDisposable
+    {
+        readonly Process m_Process;
+        public readonly Dir WorkDir = new Dir();
+
+        public Program(params string[] args)
+        {
+            string exe = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Dups_Sharp.exe");
+            ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + exe + "\" " + string.Join(" ", args));
+            psi.UseShellExecute = false;
+            psi.WorkingDirectory = WorkDir.Path;
+            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            m_Process = Process.Start(psi);
+        }
+
+        /// <summary>
+        /// How many windows with a title that starts so the display has.
+        /// </summary>
+        public static int Windows(string title)
+        {
+            Process p = Process.Start(new ProcessStartInfo("xwininfo", "-root -tree") { UseShellExecute = false, RedirectStandardOutput = true });
+            string windows = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return windows.Split(new[] { "\"" + title }, StringSplitOptions.None).Length - 1;
+        }
+
+        /// <summary>
+        /// Starts the program and waits for a new window with a title that starts so.
+        /// </summary>
+        public static bool ShowsWindow(string title, params string[] args)
+        {
+            int before = Windows(title);
+            using (Program program = new Program(args))
+                return Ui.WaitFor(() => Windows(title) > before, 30);
+        }
+
+        /// <summary>
+        /// The rows the program wrote to FileInfo.db: path and hash.
+        /// </summary>
+        public Dictionary<string, string> Rows()
+        {
+            return Database.Rows(System.IO.Path.Combine(WorkDir.Path, "FileInfo.db"));
+        }
+
+        public void Dispose()
+        {
+            if (!m_Process.HasExited) m_Process.Kill();
+            m_Process.WaitForExit();
+            WorkDir.Dispose();
+        }
+    }
+
+    public static class Database
+    {
+        public static Dictionary<string, string> Rows(string file)
+        {
+            Dictionary<string, string> rows = new Dictionary<string, string>();
+            if (!System.IO.File.Exists(file)) return rows;
+            try
+            {
+                using (Mono.Data.Sqlite.SqliteConnection c = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + file))
+                {
+                    c.Open();
+                    Mono.Data.Sqlite.SqliteCommand cmd = c.CreateCommand();
+                    cmd.CommandText = "SELECT FileNameFull, MD5Hash FROM FileInfo";
+                    using (Mono.Data.Sqlite.SqliteDataReader r = cmd.ExecuteReader())
+                        while (r.Read()) rows[r.GetString(0)] = r.IsDBNull(1) ? null : r.GetString(1);
+                }
+            }
+            catch (Mono.Data.Sqlite.SqliteException) { }
+            return rows;
+        }
+
+        public static string MD5(string content)
+        {
+            return string.Concat(System.Security.Cryptography.MD5.Create().ComputeHash(System.Text.Encoding.ASCII.GetBytes(content)).Select(b => b.ToString("x2")));
+        }
+    }
+}

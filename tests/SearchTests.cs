@@ -106,7 +106,7 @@ namespace Dups_Sharp.Tests
             }
         }
 
-        static byte[] Mp3(byte[] music, int id3v2Size, bool footer, bool id3v1)
+        internal static byte[] Mp3(byte[] music, int id3v2Size, bool footer, bool id3v1)
         {
             MemoryStream ms = new MemoryStream();
             if (id3v2Size > 0)
