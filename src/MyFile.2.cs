@@ -6,8 +6,8 @@ using System.Text;
 namespace Dups_Sharp
 {
     /// <summary>
-    /// Holds one scanned file. List.Sort orders instances by ContentSize through CompareTo. An
-    /// empty MD5Hash means the hash has not been computed yet.
+    /// Holds one scanned file; this part adds the data beside the content and Clone. An empty
+    /// MD5Hash means the hash has not been computed yet.
     /// </summary>
     partial class MyFile : IComparable, ICloneable
     {

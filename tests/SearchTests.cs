@@ -149,8 +149,10 @@ namespace Dups_Sharp.Tests
         /// while the search thread waits for the log line; then gives that thread the time to
         /// reach its next check of the buttons.
         /// </summary>
-        static void StartAndClick(App app, string dir, string button)
+        static void StartAndClick(App app, Dir dir, string button)
         {
+            dir.File("a.mp3", "same");
+            dir.File("b.mp3", "same");
             bool clicked = false;
             app.Set(a => a.Get<TextBox>("tb_StatusBox").TextChanged += (s, e) =>
             {
@@ -160,7 +162,7 @@ namespace Dups_Sharp.Tests
                     a.Get<Button>(button).PerformClick();
                 }
             });
-            app.Type("tb_SelectedDir1", dir);
+            app.Type("tb_SelectedDir1", dir.Path);
             app.Click("btn_Start");
             Assert.True(Ui.WaitFor(() => clicked, 30));
             System.Threading.Thread.Sleep(500);
@@ -172,8 +174,7 @@ namespace Dups_Sharp.Tests
             using (Dir d = new Dir())
             using (App app = new App())
             {
-                d.File("a.mp3", "same"); d.File("b.mp3", "same");
-                StartAndClick(app, d.Path, "btn_Stop");
+                StartAndClick(app, d, "btn_Stop");
                 Assert.True(Ui.WaitFor(() => !app.Searching, 30));
 
                 Assert.Contains("Scan abgebrochen!", app.Log);
@@ -187,8 +188,7 @@ namespace Dups_Sharp.Tests
             using (Dir d = new Dir())
             using (App app = new App())
             {
-                d.File("a.mp3", "same"); d.File("b.mp3", "same");
-                StartAndClick(app, d.Path, "btn_Pause");
+                StartAndClick(app, d, "btn_Pause");
                 Assert.False(Ui.WaitFor(() => !app.Searching, 2));
                 Assert.Equal("Weiter", Ui.Run(() => app.Get<Button>("btn_Pause").Text));
 
@@ -204,8 +204,7 @@ namespace Dups_Sharp.Tests
             using (Dir d = new Dir())
             using (App app = new App())
             {
-                d.File("a.mp3", "same"); d.File("b.mp3", "same");
-                StartAndClick(app, d.Path, "btn_Pause");
+                StartAndClick(app, d, "btn_Pause");
                 Task<string> box = Ui.Answer(DialogResult.Yes);
                 Ui.Run(() => app.Form.Close());
 
