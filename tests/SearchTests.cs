@@ -49,8 +49,18 @@ namespace Dups_Sharp.Tests
                     a.Get<CheckBox>("cb_DoSubDirs").Checked = false;
                 });
                 app.Search(d.Path);
-
                 Assert.Equal(dat.Concat(new[] { "" }).Concat(txt), app.Results);
+
+                // no extension: every file, and with subfolders those below
+                app.Set(a =>
+                {
+                    a.Get<TextBox>("tb_FileExtensions").Text = "";
+                    a.Get<CheckBox>("cb_DoSubDirs").Checked = true;
+                });
+                app.Search(d.Path);
+                Assert.Equal(8 + 2, app.Results.Count);
+                Assert.Contains(Path.Combine(d.Path, "sub/u2.txt"), app.Results);
+                Assert.Contains(Path.Combine(d.Path, "x1.bin"), app.Results);
             }
         }
 

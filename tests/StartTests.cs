@@ -84,6 +84,11 @@ namespace Dups_Sharp.Tests
                 drop(new[] { d1.Path, d2.Path });
                 Assert.Contains("nicht mehrere Verzeichnisse", box.Result);
 
+                box = Ui.Answer(DialogResult.No);
+                drop(new[] { System.IO.Path.GetTempPath() });
+                Assert.Contains("Soll der Eintrag ersetzt werden?", box.Result);
+                Assert.Equal("1 1 1 1 1 " + d1.Path + " " + d2.Path, state());
+
                 app.Click("btn_RemoveDir1");
                 Assert.Equal("1 1 1 1 0 " + d2.Path + " ", state());
 
