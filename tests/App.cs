@@ -7,7 +7,6 @@ using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using Dups_Sharp;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]

@@ -76,10 +76,11 @@ namespace Dups_Sharp.Tests
         {
             using (Dir bin = new Dir())
             {
+                // an "explorer" first on PATH that runs the stand-in and keeps what it prints
                 string output = Path.Combine(bin.Path, "output");
                 string stub = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/explorer"));
                 bin.File("explorer", "#!/bin/sh\n\"" + stub + "\" \"$@\" > \"" + output + "\"\n");
-                Process("chmod", "+x " + Path.Combine(bin.Path, "explorer"));
+                System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(bin.Path, "explorer")).WaitForExit();
                 string path = Environment.GetEnvironmentVariable("PATH");
                 Environment.SetEnvironmentVariable("PATH", bin.Path + ":" + path);
                 try
@@ -90,7 +91,7 @@ namespace Dups_Sharp.Tests
                         m_App.Get<ContextMenuStrip>("cms_ResultEntryActions").Show(List, new System.Drawing.Point(20, 20));
                     });
                     m_App.Click("übergeordnetenOrdnerÖffnenToolStripMenuItem");
-                    Assert.True(Ui.WaitFor(() => File.Exists(output) && File.ReadAllText(output).Contains("\n"), 10));
+                    Assert.True(Ui.WaitFor(() => File.Exists(output) && File.ReadAllText(output).Contains("Auswahl: "), 10));
                     Assert.Equal("Ordner: " + m_Dir.Path + "\nAuswahl: " + m_Files[3] + "\n", File.ReadAllText(output));
                 }
                 finally
@@ -98,11 +99,6 @@ namespace Dups_Sharp.Tests
                     Environment.SetEnvironmentVariable("PATH", path);
                 }
             }
-        }
-
-        static void Process(string file, string args)
-        {
-            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(file, args) { UseShellExecute = false }).WaitForExit();
         }
 
         [Fact]
