@@ -1638,22 +1638,22 @@ namespace Dups_Sharp
 						if ( sCurValue.ToUpper().Contains( "GB" ))
 						{
 							cmb_FileSizeMinUnits.Text = "GB";
-							nud_FileSizeMin.Value = Convert.ToDecimal( sCurValue.ToUpper().Replace( "GB", "" ) );
+							setSizeFromArg( nud_FileSizeMin, sCurValue.ToUpper().Replace( "GB", "" ) );
 						}
 						else if ( sCurValue.ToUpper().Contains( "MB" ))
 						{
 							cmb_FileSizeMinUnits.Text = "MB";
-							nud_FileSizeMin.Value = Convert.ToDecimal( sCurValue.ToUpper().Replace( "MB", "" ) );
+							setSizeFromArg( nud_FileSizeMin, sCurValue.ToUpper().Replace( "MB", "" ) );
 						}
 						else if ( sCurValue.ToUpper().Contains( "KB" ))
 						{
 							cmb_FileSizeMinUnits.Text = "KB";
-							nud_FileSizeMin.Value = Convert.ToDecimal( sCurValue.ToUpper().Replace( "KB", "" ) );
+							setSizeFromArg( nud_FileSizeMin, sCurValue.ToUpper().Replace( "KB", "" ) );
 						}
 						else
 						{
 							cmb_FileSizeMinUnits.Text = "Bytes";
-							nud_FileSizeMin.Value = Convert.ToDecimal( sCurValue.ToUpper().Replace( "BYTES", "" ) );
+							setSizeFromArg( nud_FileSizeMin, sCurValue.ToUpper().Replace( "BYTES", "" ) );
 						}
 					}
 					else if ( sCurArg == "MAXSIZE" )
@@ -1661,22 +1661,22 @@ namespace Dups_Sharp
 						if ( sCurValue.ToUpper().Contains( "GB" ))
 						{
 							cmb_FileSizeMaxUnits.Text = "GB";
-							nud_FileSizeMax.Value = Convert.ToDecimal( sCurValue.ToUpper().Replace( "GB", "" ) );
+							setSizeFromArg( nud_FileSizeMax, sCurValue.ToUpper().Replace( "GB", "" ) );
 						}
 						else if ( sCurValue.ToUpper().Contains( "MB" ))
 						{
 							cmb_FileSizeMaxUnits.Text = "MB";
-							nud_FileSizeMax.Value = Convert.ToDecimal( sCurValue.ToUpper().Replace( "MB", "" ) );
+							setSizeFromArg( nud_FileSizeMax, sCurValue.ToUpper().Replace( "MB", "" ) );
 						}
 						else if ( sCurValue.ToUpper().Contains( "KB" ))
 						{
 							cmb_FileSizeMaxUnits.Text = "KB";
-							nud_FileSizeMax.Value = Convert.ToDecimal( sCurValue.ToUpper().Replace( "KB", "" ) );
+							setSizeFromArg( nud_FileSizeMax, sCurValue.ToUpper().Replace( "KB", "" ) );
 						}
 						else
 						{
 							cmb_FileSizeMaxUnits.Text = "Bytes";
-							nud_FileSizeMax.Value = Convert.ToDecimal( sCurValue.ToUpper().Replace( "BYTES", "" ) );
+							setSizeFromArg( nud_FileSizeMax, sCurValue.ToUpper().Replace( "BYTES", "" ) );
 						}
 					}
 					else if ( sCurArg == "EXTS" )
@@ -1733,6 +1733,19 @@ namespace Dups_Sharp
 			{
 				tb_FileExtensions.Text = sComExts;
 				m_sFileExtsToScan = sComExts;
+			}
+		}
+
+		/// <summary>
+		/// Sets a size field from a switch as the field settles typed text: a number outside its
+		/// range becomes the nearest limit, text that is no number leaves the field as it was.
+		/// </summary>
+		private void setSizeFromArg( NumericUpDown nud, string sValue )
+		{
+			decimal dValue;
+			if ( decimal.TryParse( sValue, out dValue ) )
+			{
+				nud.Value = Math.Max( nud.Minimum, Math.Min( nud.Maximum, dValue ) );
 			}
 		}
 
@@ -3215,6 +3228,7 @@ namespace Dups_Sharp
             this.übergeordnetenOrdnerÖffnenToolStripMenuItem});
 			this.cms_ResultEntryActions.Name = "contextMenuStrip1";
 			this.cms_ResultEntryActions.Size = new System.Drawing.Size(239, 54);
+			this.cms_ResultEntryActions.Opening += new System.ComponentModel.CancelEventHandler(this.cms_ResultEntryActions_Opening);
 			// 
 			// öffnenToolStripMenuItem1
 			// 
@@ -3502,6 +3516,7 @@ namespace Dups_Sharp
 			this.tb_FileExtensions.TabIndex = 0;
 			this.tb_FileExtensions.Text = "mp3";
 			this.tb_FileExtensions.TextChanged += new System.EventHandler(this.tb_FileExtensions_Leave);
+			this.tb_FileExtensions.Validating += new System.ComponentModel.CancelEventHandler(this.tb_FileExtensions_Validating);
 			// 
 			// FileSizes
 			// 

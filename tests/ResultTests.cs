@@ -85,11 +85,15 @@ namespace Dups_Sharp.Tests
                 Environment.SetEnvironmentVariable("PATH", bin.Path + ":" + path);
                 try
                 {
-                    Ui.Run(() =>
+                    ContextMenuStrip menu = m_App.Get<ContextMenuStrip>("cms_ResultEntryActions");
+                    Func<int, bool> opensOver = row => Ui.Run(() =>
                     {
-                        Cursor.Position = List.PointToScreen(new System.Drawing.Point(20, List.GetItemRectangle(4).Y + 2));
-                        m_App.Get<ContextMenuStrip>("cms_ResultEntryActions").Show(List, new System.Drawing.Point(20, 20));
+                        Cursor.Position = List.PointToScreen(new System.Drawing.Point(20, List.GetItemRectangle(row).Y + 2));
+                        menu.Show(List, new System.Drawing.Point(20, 20));
+                        return menu.Visible;
                     });
+                    Assert.False(opensOver(3));
+                    Assert.True(opensOver(4));
                     m_App.Click("übergeordnetenOrdnerÖffnenToolStripMenuItem");
                     Assert.True(Ui.WaitFor(() => File.Exists(output) && File.ReadAllText(output).Contains("Auswahl: "), 10));
                     Assert.Equal("Ordner: " + m_Dir.Path + "\nAuswahl: " + m_Files[3] + "\n", File.ReadAllText(output));

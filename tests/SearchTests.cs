@@ -71,10 +71,8 @@ namespace Dups_Sharp.Tests
             {
                 app.Set(a => a.Get<TextBox>("tb_FileExtensions").Text = "mp3,wav");
                 Task<string> box = Ui.Answer(DialogResult.OK);
-                System.ComponentModel.CancelEventArgs e = new System.ComponentModel.CancelEventArgs();
-                app.Call("tb_FileExtensions_Validating", null, e);
 
-                Assert.True(e.Cancel);
+                Assert.False(Ui.Run(() => app.Form.ValidateChildren()));
                 Assert.Contains("Unerlaubte Zeichen", box.Result);
             }
         }

@@ -35,6 +35,7 @@ namespace Dups_Sharp.Tests
                 using (Program withoutMp3 = new Program("/DIR1=" + d1.Path, "/DIR2=" + d2.Path, "\"/EXTS=txt;mp3\"", "/MINSIZE:5",
                     "/MAXSIZE:1KB", "/NOSUBDIRS", "/NOMP3MODE", "/USEDB", "/RUNONSTART"))
                 using (Program withMp3 = new Program("/DIR1=" + d1.Path, "/EXTS=mp3", "/MP3MODE", "/USEDB", "/RUNONSTART"))
+                using (Program outOfRange = new Program("/MINSIZE:abc", "/MAXSIZE:25000", "/DIR1=" + d1.Path, "/EXTS=txt", "/USEDB", "/RUNONSTART"))
                 {
                     string hash = Database.MD5("0123456789");
                     Dictionary<string, string> expected = new Dictionary<string, string> { { t1, hash }, { t2, hash }, { a, "" }, { b, "" } };
@@ -44,6 +45,11 @@ namespace Dups_Sharp.Tests
                     string musicHash = string.Concat(System.Security.Cryptography.MD5.Create().ComputeHash(music).Select(x => x.ToString("x2")));
                     Assert.True(Ui.WaitFor(() => withMp3.Rows().Count == 2 && withMp3.Rows().Values.All(h => h == musicHash), 30),
                         string.Join(", ", withMp3.Rows()));
+
+                    // 25000 is more than the field holds: it becomes 1000 bytes, so big.txt is left out
+                    Dictionary<string, string> inRange = new Dictionary<string, string> { { t1, hash }, { d1.Path + "/sub/t3.txt", hash }, { d1.Path + "/small.txt", "" } };
+                    Assert.True(Ui.WaitFor(() => inRange.OrderBy(r => r.Key).SequenceEqual(outOfRange.Rows().OrderBy(r => r.Key)), 30),
+                        string.Join(", ", outOfRange.Rows()));
                 }
             }
         }
