@@ -29,8 +29,8 @@ namespace Dups_Sharp.Tests
             using (Dir d2 = new Dir())
             {
                 string t1 = d1.File("t1.txt", "0123456789"), t2 = d2.File("t2.txt", "0123456789");
-                d1.File("t1.dat", "0123456789"); d1.File("small.txt", "0123"); d1.File("big.txt", new string('b', 2000));
-                d1.File("sub/t3.txt", "0123456789");
+                d1.File("t1.dat", "0123456789"); string small = d1.File("small.txt", "0123"); d1.File("big.txt", new string('b', 2000));
+                string t3 = d1.File("sub/t3.txt", "0123456789");
                 string a = d1.File("a.mp3", music), b = d1.File("b.mp3", SearchTests.Mp3(music, 100, false, true));
                 using (Program withoutMp3 = new Program("/DIR1=" + d1.Path, "/DIR2=" + d2.Path, "\"/EXTS=txt;mp3\"", "/MINSIZE:5",
                     "/MAXSIZE:1KB", "/NOSUBDIRS", "/NOMP3MODE", "/USEDB", "/RUNONSTART"))
@@ -47,7 +47,7 @@ namespace Dups_Sharp.Tests
                         string.Join(", ", withMp3.Rows()));
 
                     // 25000 is more than the field holds: it becomes 1000 bytes, so big.txt is left out
-                    Dictionary<string, string> inRange = new Dictionary<string, string> { { t1, hash }, { d1.Path + "/sub/t3.txt", hash }, { d1.Path + "/small.txt", "" } };
+                    Dictionary<string, string> inRange = new Dictionary<string, string> { { t1, hash }, { t3, hash }, { small, "" } };
                     Assert.True(Ui.WaitFor(() => inRange.OrderBy(r => r.Key).SequenceEqual(outOfRange.Rows().OrderBy(r => r.Key)), 30),
                         string.Join(", ", outOfRange.Rows()));
                 }
