@@ -461,13 +461,12 @@ namespace Dups_Sharp
 				if ( this.InvokeRequired )
 				{
 					GetControlTextCallback d = new GetControlTextCallback( getControlText );
-					Invoke( d, new object[1]{ ctrl } );
+					return (string)Invoke( d, new object[1]{ ctrl } );
 				}
 				else
 				{
 					return ctrl.Text;
 				}
-				return "";
 			}
 			catch ( Exception e )
 			{
@@ -505,13 +504,12 @@ namespace Dups_Sharp
 				{
 					GetToolStripStatusLabelTextCallback d = new
 						GetToolStripStatusLabelTextCallback( getToolStripStatusLabelText );
-					Invoke( d, new object[1]{ ctrl } );
+					return (string)Invoke( d, new object[1]{ ctrl } );
 				}
 				else
 				{
 					return ctrl.Text;
 				}
-				return "";
 			}
 			catch ( Exception e )
 			{
@@ -585,13 +583,12 @@ namespace Dups_Sharp
 				{
 					GetControlVisibleStateCallback d = new
 						GetControlVisibleStateCallback( getControlVisibleState );
-					Invoke( d, new object[1]{ ctrl } );
+					return (bool)Invoke( d, new object[1]{ ctrl } );
 				}
 				else
 				{
 					return ctrl.Visible;
 				}
-				return false;
 			}
 			catch ( Exception e )
 			{
@@ -629,13 +626,12 @@ namespace Dups_Sharp
 				{
 					GetControlEnabledStateCallback d = new
 						GetControlEnabledStateCallback( getControlEnabledState );
-					Invoke(d, new object[1]{ ctrl});
+					return (bool)Invoke(d, new object[1]{ ctrl});
 				}
 				else
 				{
 					return ctrl.Enabled;
 				}
-				return false;
 			}
 			catch ( Exception e )
 			{
@@ -695,13 +691,12 @@ namespace Dups_Sharp
 					GetCheckListBoxItemCheckStateCallback d = new
 						GetCheckListBoxItemCheckStateCallback(
 						getCheckListBoxItemCheckState );
-					Invoke( d, new object[1]{ iElement } );
+					return (bool)Invoke( d, new object[1]{ iElement } );
 				}
 				else
 				{
 					return ( clb_Results.GetItemChecked( iElement ));
 				}
-				return false;
 			}
 			catch ( Exception e )
 			{
@@ -743,13 +738,12 @@ namespace Dups_Sharp
 				{
 					GetCheckBoxCheckStateCallback d = new
 						GetCheckBoxCheckStateCallback( getCheckBoxCheckState );
-					Invoke( d, new object[1]{ cb } );
+					return (bool)Invoke( d, new object[1]{ cb } );
 				}
 				else
 				{
 					return ( cb.Checked );
 				}
-				return false;
 			}
 			catch ( Exception e )
 			{
@@ -787,13 +781,12 @@ namespace Dups_Sharp
 				{
 					GetMenuItemEnabledStateCallback d = new
 						GetMenuItemEnabledStateCallback( getMenuItemEnabledState );
-					Invoke( d, new object[1]{ element } );
+					return (bool)Invoke( d, new object[1]{ element } );
 				}
 				else
 				{
 					return ( element.Enabled );
 				}
-				return false;
 			}
 			catch ( Exception e )
 			{
@@ -838,7 +831,7 @@ namespace Dups_Sharp
 				{
 					GetTabPageVisibleStateCallback d =
 						new GetTabPageVisibleStateCallback( getTabPageVisibleState );
-					Invoke( d, new object[1]{ ctrl } );
+					return (bool)Invoke( d, new object[1]{ ctrl } );
 				}
 				else
 				{
@@ -853,7 +846,6 @@ namespace Dups_Sharp
 					}
 					return bRet;
 				}
-				return false;
 			}
 			catch ( Exception e )
 			{
@@ -919,13 +911,12 @@ namespace Dups_Sharp
 				{
 					GetProgressBarValueCallback d = new
 						GetProgressBarValueCallback( getProgressBarValue );
-					Invoke( d, new object[1]{ pb } );
+					return (int)Invoke( d, new object[1]{ pb } );
 				}
 				else
 				{
 					return pb.Value;
 				}
-				return 0;
 			}
 			catch ( Exception e )
 			{
@@ -963,13 +954,12 @@ namespace Dups_Sharp
 				{
 					GetProgressBarMaxCallback d = new
 						GetProgressBarMaxCallback( getProgressBarMax );
-					Invoke( d, new object[1]{ pb } );
+					return (int)Invoke( d, new object[1]{ pb } );
 				}
 				else
 				{
 					return pb.Maximum;
 				}
-				return 0;
 			}
 			catch ( Exception e )
 			{
@@ -1026,7 +1016,8 @@ namespace Dups_Sharp
 		/// <summary>
 		/// Fills the results list with one block of rows per duplicate group. Groups are separated
 		/// by a single blank row, and no blank row follows the last group. Does nothing when there
-		/// are no duplicates, so an earlier list stays as it is.
+		/// are no duplicates, so an earlier list stays as it is. It fills the list on the UI thread,
+		/// so scanDirectory calls it through Invoke.
 		/// </summary>
 		private void addDupsToResultsCheckedListBox()
 		{
@@ -1226,7 +1217,7 @@ namespace Dups_Sharp
 							if ( m_aMyFilesRealDups.Count > 0 )
 							{
 								GBLabel( "Schritt 4/4" );
-								addDupsToResultsCheckedListBox();
+								Invoke( new MethodInvoker( addDupsToResultsCheckedListBox ) );
 								setToolStripStatusLabelText( ts_StatusLabel,
 									"Die Dateien aus den Verzeichnissen wurden eingelesen!" );
 								resetToolStripStatusLabel( "", 3000 );
@@ -2477,7 +2468,8 @@ namespace Dups_Sharp
 
 		/// <summary>
 		/// Blank separator rows cannot be checked. The change is turned back before it takes
-		/// effect.
+		/// effect. The new state applies only after this event, so the count is queued to run
+		/// after it. A bulk action counts once at its end instead.
 		/// </summary>
 		private void clb_Results_ItemCheck( object sender, ItemCheckEventArgs e )
 		{
@@ -2494,7 +2486,10 @@ namespace Dups_Sharp
 			{
 				MessageBox.Show( ex.ToString() );
 			}
-			UpdateSelectedCount();
+			if ( !m_bRunningResultAction )
+			{
+				BeginInvoke( new MethodInvoker( UpdateSelectedCount ) );
+			}
 		}
 
 		/// <summary>

@@ -120,6 +120,7 @@ namespace Dups_Sharp
                 }
 
                 DialogResult result = fbd.ShowDialog();
+                fbd.Dispose();
 
                 if (result == DialogResult.OK)
                 {
@@ -362,7 +363,7 @@ namespace Dups_Sharp
                                 }
                                 else
                                 {
-                                    m_MyErrorMessages = "Dateiname zu lang (" + sFileName + ")" + Environment.NewLine;
+                                    m_MyErrorMessages = m_MyErrorMessages + "Dateiname zu lang (" + sFileName + ")" + Environment.NewLine;
                                 }
                             }
                         }
@@ -386,7 +387,7 @@ namespace Dups_Sharp
                             else
                             {
                                 m_MyLog.Log(m_MyLog.LogLevelLittle, "Verzeichnisname zu lang (" + sSubEntry + ")");
-                                m_MyErrorMessages = "Verzeichnisname zu lang (" + sSubEntry + ")" + Environment.NewLine;
+                                m_MyErrorMessages = m_MyErrorMessages + "Verzeichnisname zu lang (" + sSubEntry + ")" + Environment.NewLine;
                             }
                         }
                     }
@@ -402,7 +403,7 @@ namespace Dups_Sharp
             }
             catch (Exception ex)
             {
-                this.m_MyErrorMessages = ex.Message.ToString();
+                this.m_MyErrorMessages = this.m_MyErrorMessages + ex.Message.ToString();
                 if (!ex.Message.ToString().Contains(sEntryTmp))
                 {
                     this.m_MyErrorMessages = this.m_MyErrorMessages + "Verzeichnis: " + sEntryTmp + Environment.NewLine;

@@ -115,6 +115,7 @@ namespace Dups_Sharp
         /// </summary>
         public List<MyFile> processFiles(List<MyFile> aMyFiles)
         {
+            m_aMyFilesRealDups = null;
             try
             {
                 m_aMyFilesEqualSize = doCheckEqualContentSize(aMyFiles);

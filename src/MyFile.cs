@@ -340,8 +340,8 @@ namespace Dups_Sharp
                 // es ist die Datei, wie bestehend, zu verarbeiten
                 if (sMD5 == "")
                 {
-                    // The file is opened read-only. It is closed below only when
-                    // GetMD5FromFileStream returns normally.
+                    // The file is opened read-only. It is closed below, also when
+                    // GetMD5FromFileStream throws.
                     FileStream myFile = new FileStream(m_sFileNameFull, FileMode.Open, FileAccess.Read);
 
                     MyMD5 rvMD5 = new MyMD5(m_InstanceRef, m_MyLog);
@@ -359,9 +359,14 @@ namespace Dups_Sharp
                     long iBytes2Read;
                     iBytes2Read = endOffset - startOffset;
 
-                    sMD5 = rvMD5.GetMD5FromFileStream(myFile, startOffset, iBytes2Read);
-
-                    myFile.Close();
+                    try
+                    {
+                        sMD5 = rvMD5.GetMD5FromFileStream(myFile, startOffset, iBytes2Read);
+                    }
+                    finally
+                    {
+                        myFile.Close();
+                    }
 
                     // Errors from MyMD5 are appended rather than thrown, so a hash may be returned
                     // while MyErrorMessages also holds text.
@@ -432,6 +437,7 @@ namespace Dups_Sharp
         /// <returns></returns>
         public bool compareFile(MyFile myFile2Compare, long iBytesToCompare, bool bReadFromEnd)
         {
+            FileStream myFile1 = null, myFile2 = null;
             try
             {
                 m_MyLog.Log(m_MyLog.LogLevelAll, "vergleiche Datei "+ '"' + this.FileNameFull +'"'+ " mit Datei " +'"' + myFile2Compare.FileNameFull +'"');
@@ -446,7 +452,7 @@ namespace Dups_Sharp
                 }
 
                 // Inhaltsgrößen vergleichen, sind diese schon ungleich, sind die Dateien es auch
-                FileStream myFile2 = new FileStream(myFile2Compare.FileNameFull, FileMode.Open, FileAccess.Read);
+                myFile2 = new FileStream(myFile2Compare.FileNameFull, FileMode.Open, FileAccess.Read);
 
                 // Files are only treated as equal when their content sizes match, so there is no
                 // need to open the first file or read any bytes otherwise. myFile2 is already open
@@ -458,7 +464,7 @@ namespace Dups_Sharp
                     return false;
                 }
 
-                FileStream myFile1 = new FileStream(m_sFileNameFull, FileMode.Open, FileAccess.Read);
+                myFile1 = new FileStream(m_sFileNameFull, FileMode.Open, FileAccess.Read);
                 long iFile1Seek = m_iContentPosStart;
                 long iFile2Seek = myFile2Compare.ContentPosStart;
                 // A value of 0 means the whole content. It is turned into ContentSize - 1, so for
@@ -521,6 +527,14 @@ namespace Dups_Sharp
             {
                 m_MyErrorMessages = m_MyErrorMessages + eAndererFehler.Message.ToString() + Environment.NewLine;
             }
+            finally
+            {
+                // Closing a stream twice does no harm, so both are closed here on every path.
+                if (myFile1 != null)
+                    myFile1.Close();
+                if (myFile2 != null)
+                    myFile2.Close();
+            }
 
             return false;
         }
@@ -534,6 +548,7 @@ namespace Dups_Sharp
         /// <returns></returns>
         public bool compareFile(string sFileNameCompare, long iBytesToCompare, bool bReadFromEnd)
         {
+            FileStream myFile1 = null, myFile2 = null;
             try
             {
                 m_MyLog.Log(m_MyLog.LogLevelDebug, "MyFile::compareFile - Start");
@@ -546,7 +561,7 @@ namespace Dups_Sharp
                 }
 
                 // Dateigrößen vergleichen, sind diese schon ungleich, sind die Dateien es auch
-                FileStream myFile2 = new FileStream(sFileNameCompare, FileMode.Open, FileAccess.Read);
+                myFile2 = new FileStream(sFileNameCompare, FileMode.Open, FileAccess.Read);
                 // The size stored on this object is compared with the live length of the other
                 // file on disk. If this object still holds the default of -1, the two never match.
                 if (m_iFileSize != myFile2.Length)
@@ -555,7 +570,7 @@ namespace Dups_Sharp
                     return false;
                 }
 
-                FileStream myFile1 = new FileStream(m_sFileNameFull, FileMode.Open, FileAccess.Read);
+                myFile1 = new FileStream(m_sFileNameFull, FileMode.Open, FileAccess.Read);
                 long iFile1Seek = 1;
                 long iFile2Seek = 1;
 
@@ -616,6 +631,14 @@ namespace Dups_Sharp
             catch (System.Exception eAndererFehler)
             {
                 m_MyErrorMessages = m_MyErrorMessages + eAndererFehler.Message.ToString() + Environment.NewLine;
+            }
+            finally
+            {
+                // Closing a stream twice does no harm, so both are closed here on every path.
+                if (myFile1 != null)
+                    myFile1.Close();
+                if (myFile2 != null)
+                    myFile2.Close();
             }
 
             return false;

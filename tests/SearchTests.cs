@@ -90,6 +90,12 @@ namespace Dups_Sharp.Tests
                 app.Search(d1.Path, d2.Path);
 
                 Assert.Equal(new[] { f1, f2 }.OrderBy(f => f), app.Results);
+
+                // the search thread reads the base folders and options through these helpers
+                Assert.Equal(d1.Path + " True True", Task.Run(() =>
+                    app.Form.getControlText(app.Get<TextBox>("tb_SelectedDir1")) + " " +
+                    app.Form.getControlVisibleState(app.Get<CheckedListBox>("clb_Results")) + " " +
+                    app.Form.getCheckBoxCheckState(app.Get<CheckBox>("cb_DoSubDirs"))).Result);
             }
         }
 
