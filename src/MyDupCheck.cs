@@ -375,8 +375,8 @@ namespace Dups_Sharp
                             {
                                 if (checkUserAction(i + 1, aMyFilesEqualMD5.Count)) break;
                                 MyFile myfile2Check = myfileListWithSameMD5[l];
-                                // Uses blNoMD5hash true with iBlockSize 0, so the result follows
-                                // the dispatch rules of compareFile.
+                                // 0 compares the whole content; this overload of compareFile
+                                // does not read bReadFromEnd.
                                 bool blAreIdenticalDuringCheck = myFileBase.compareFile(myfile2Check, 0, true);
                                 if (blAreIdenticalDuringCheck)
                                 {
