@@ -265,12 +265,8 @@ namespace Dups_Sharp
         /// <returns></returns>
         public virtual long computeContentPosEnd()
         {
-            long iContentPosEnd;
-
             // The end position is the full file size, matching what the constructors assign.
-            iContentPosEnd = this.FileSize;
-
-            return iContentPosEnd;
+            return this.FileSize;
         }
 
 
@@ -280,12 +276,8 @@ namespace Dups_Sharp
         /// <returns></returns>
         public virtual long computeContentPosStart()
         {
-            long iContentPosStart;
-
             // The start position is 0, the same value the constructors assign.
-            iContentPosStart = 0;
-
-            return iContentPosStart;
+            return 0;
         }
 
 
