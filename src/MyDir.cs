@@ -258,9 +258,8 @@ namespace Dups_Sharp
                     m_MyLog.Log(m_MyLog.LogLevelLittle, Environment.NewLine + "Folgende Fehler sind beim einlesen der Verzeichnisse/Dateien aufgetreten:" + Environment.NewLine + m_MyErrorMessages.Replace(Environment.NewLine + Environment.NewLine, Environment.NewLine) + Environment.NewLine);
                 }
             }
-            catch (ThreadAbortException abortException)
+            catch (ThreadAbortException)
             {
-                string sErrorMessages = abortException.Message;
             }
             catch (Exception ex)
             {
@@ -393,9 +392,8 @@ namespace Dups_Sharp
                     }
                 }
             }
-            catch (ThreadAbortException abortException)
+            catch (ThreadAbortException)
             {
-                string sErrorMessages = abortException.Message + " (Verzeichnis: " + sEntryTmp + ")" + Environment.NewLine;
             }
             catch (PathTooLongException ptlEx)
             {
