@@ -1580,21 +1580,20 @@ namespace Dups_Sharp
 						m_sLogLevelArg = sCurValue;
 						if ( m_sLogLevelArg == "DEBUG" )
 						{
-							// These numbers become the log level the logger compares against. An
-							// unknown /LOG value leaves the level unchanged.
-							m_iLogLevelCurrent = 9;
+							// An unknown /LOG value leaves the level unchanged.
+							m_iLogLevelCurrent = m_myLog.LogLevelDebug;
 						}
 						else if ( m_sLogLevelArg == "ALL" )
 						{
-							m_iLogLevelCurrent = 3;
+							m_iLogLevelCurrent = m_myLog.LogLevelAll;
 						}
 						else if ( m_sLogLevelArg == "MORE" )
 						{
-							m_iLogLevelCurrent = 2;
+							m_iLogLevelCurrent = m_myLog.LogLevelMore;
 						}
 						else if ( m_sLogLevelArg == "LITTLE" )
 						{
-							m_iLogLevelCurrent = 1;
+							m_iLogLevelCurrent = m_myLog.LogLevelLittle;
 						}
 						else if ( m_sLogLevelArg == "NONE" )
 						{
