@@ -1044,7 +1044,7 @@ namespace Dups_Sharp
 				// depends on that.
 				Array.Sort( sAllEntries );
 
-				string sLastDupID = "";
+				string sNextDupID = "";
 				string sCurDupID = "";
 				string sCurFile = "";
 				string sLastFile = "";
@@ -1073,8 +1073,8 @@ namespace Dups_Sharp
 					// "c".
 					if ( i < iResultCount - 1 )
 					{
-						sLastDupID = sAllEntries[i+1].Split( '*' )[0];
-						if ( sCurDupID != sLastDupID )
+						sNextDupID = sAllEntries[i+1].Split( '*' )[0];
+						if ( sCurDupID != sNextDupID )
 						{
 							aCombinedDups.Add( sLastFile + sCurFile );
 							sLastFile = "";
