@@ -1988,10 +1988,10 @@ namespace Dups_Sharp
 		{
 			if (  e.Data.GetDataPresent( DataFormats.FileDrop ) )
 			{
-				string[] formats = (string[])e.Data.GetData( DataFormats.FileDrop );
+				string[] aDroppedPaths = (string[])e.Data.GetData( DataFormats.FileDrop );
 				try
 				{
-					if ( formats.Length > 1 )
+					if ( aDroppedPaths.Length > 1 )
 					{
 						#region message box: multiple dirs
 						MessageBox.Show( "Sie können nicht mehrere Verzeichnisse " +
@@ -2002,21 +2002,21 @@ namespace Dups_Sharp
 					}
 					else
 					{
-						if ( Path.GetFullPath( formats[0] ) != "" )
+						if ( Path.GetFullPath( aDroppedPaths[0] ) != "" )
 						{
 							if ( tb_SelectedDir1.Text == "" )
 							{
-								tb_SelectedDir1.Text = Path.GetFullPath( formats[0] );
+								tb_SelectedDir1.Text = Path.GetFullPath( aDroppedPaths[0] );
 							}
-							else if ( tb_SelectedDir1.Text != formats[0] )
+							else if ( tb_SelectedDir1.Text != aDroppedPaths[0] )
 							{
 								if ( tb_SelectedDir2.Text == "" )
 								{
-									tb_SelectedDir2.Text = Path.GetFullPath( formats[0] );
+									tb_SelectedDir2.Text = Path.GetFullPath( aDroppedPaths[0] );
 								}
 								else
 								{
-									#region message box: vir 2: Yes/No
+									#region message box: dir 2: Yes/No
 									DialogResult dr = MessageBox.Show( "Im " +
 										"Basisverzeichnis 2 ist bereits ein " +
 										"Wert eingetragen! Soll der Eintrag " +
@@ -2027,13 +2027,13 @@ namespace Dups_Sharp
 									if ( dr == DialogResult.Yes )
 									{
 										tb_SelectedDir2.Text = Path.GetFullPath(
-											formats[0] );
+											aDroppedPaths[0] );
 									}
 								}
 							}
 							else
 							{
-								#region message box: formats = tb_VirtDir1;
+								#region message box: dropped path = tb_SelectedDir1
 								MessageBox.Show( "Dieses Verzeichnis ist bereits in " +
 									"Basisverzeichnis 1 eingetragen! " +
 									"Aktion wird abgebrochen!", "Hinweis",
