@@ -3670,7 +3670,7 @@ namespace Dups_Sharp
 			this.cb_UseDatabase.TabIndex = 5;
 			this.cb_UseDatabase.Text = "Datenbank verwenden";
 			this.cb_UseDatabase.UseVisualStyleBackColor = true;
-			this.cb_UseDatabase.CheckedChanged += new System.EventHandler(this.checkBox3_CheckedChanged);
+			this.cb_UseDatabase.CheckedChanged += new System.EventHandler(this.cb_UseDatabase_CheckedChanged);
 			// 
 			// gb_Status
 			// 
@@ -4100,7 +4100,7 @@ namespace Dups_Sharp
 		{
 		}
 
-		private void checkBox3_CheckedChanged( object sender, EventArgs e )
+		private void cb_UseDatabase_CheckedChanged( object sender, EventArgs e )
 		{
 	
 		}
